@@ -53,19 +53,15 @@ public class GlobalHotkeys : IDisposable
 
     public void UnRegisterHotkey(Keys key, KeyModifiers mod)
     {
-        int hotkey = -1;
-        foreach (DictionaryEntry h in hotKeys)
+        foreach (DictionaryEntry h in new Hashtable(hotKeys))
         {
             object[] o = ((object[])h.Value);
             if ((Keys)o[0] == key && (KeyModifiers)o[1] == mod)
             {
                 UnregisterHotKey(Handle, ((int)h.Key));
-                hotkey = ((int)h.Key);
+                hotKeys.Remove(h.Key);
             }
         }
-        // With no match, hotkey stays -1 and Remove changes nothing. With duplicates, every match
-        // is unregistered, but only the last id found is removed from the table.
-        hotKeys.Remove(hotkey);
     }
 
     int HOTKEY_INCREMENT = 0;

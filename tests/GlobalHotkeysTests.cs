@@ -54,8 +54,11 @@ public class GlobalHotkeysTests
         other.RegisterHotkey(Keys.F1, M.Alt);
         Assert.False(g.RegisterHotkey(Keys.F1, M.Alt));
         Assert.True(g.RegisterHotkey(Keys.H, M.Alt));
+        Assert.False(g.RegisterHotkey(Keys.H, M.Alt));
         g.UnRegisterHotkey(Keys.Space, M.Alt);
-        Assert.Equal(2, g.hotKeys.Count);
+        Assert.Equal(3, g.hotKeys.Count);
+        g.UnRegisterHotkey(Keys.H, M.Alt);
+        Assert.Equal(new[] { 21197 }, g.hotKeys.Keys.Cast<int>());
         g.Dispose();
         other.Dispose();
     }
