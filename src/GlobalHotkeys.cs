@@ -45,9 +45,9 @@ public class GlobalHotkeys : IDisposable
         object[] o = new object[] { key, mod };
         // The entry is stored before the native call, so a failed registration stays in the table
         // and Dispose still passes its id to UnregisterHotKey.
-        hotKeys.Add(HOTKEY_ID + HOTKEY_INCREMENT, o);
-        bool b = RegisterHotKey(Handle, HOTKEY_ID + HOTKEY_INCREMENT, mod, key);
-        HOTKEY_INCREMENT++;
+        hotKeys.Add(HOTKEY_ID + registrations, o);
+        bool b = RegisterHotKey(Handle, HOTKEY_ID + registrations, mod, key);
+        registrations++;
         return b;
     }
 
@@ -64,7 +64,7 @@ public class GlobalHotkeys : IDisposable
         }
     }
 
-    int HOTKEY_INCREMENT = 0;
+    int registrations = 0;
     public Hashtable hotKeys;
     IntPtr Handle;
 
