@@ -34,9 +34,9 @@ public class GlobalHotkeys : IDisposable
     [DllImport("user32.dll", SetLastError = true)]
     public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
 
-    public void Init(IntPtr _Handle)
+    public void Init(IntPtr handle)
     {
-        Handle = _Handle;
+        Handle = handle;
         hotKeys = new Hashtable();
     }
 
